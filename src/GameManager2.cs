@@ -125,9 +125,9 @@ public class GameManager2 : MonoBehaviour
         // Stores the next level to play, not the one just finished: finishing level 3 saves 4.
         PlayerPrefs.SetInt("rbtlvlcomplate2", CurrentLevelfrompervl);
 
-        // Adds the saved total onto highScore, which GetCurrentLevelFromPrefs just set to that
-        // same saved value, so with a saved 50 the stored value becomes 100.
-        highScore = highScore + (PlayerPrefs.GetInt("High Score", highScore));
+        // Adds the level's score onto highScore, which GetCurrentLevelFromPrefs just set to the
+        // saved total, so with a saved 50 and a score of 7 the stored value becomes 57.
+        highScore = highScore + currentScore;
         PlayerPrefs.SetInt("High Score", highScore);
 
         Application.LoadLevel(winlevel);

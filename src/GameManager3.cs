@@ -121,9 +121,9 @@ public class GameManager3 : MonoBehaviour
         // from the other manager's.
         PlayerPrefs.SetInt("rbtlvlcomplate3", CurrentLevelfrompervl);
 
-        // highScore already equals the saved value after GetCurrentLevelFromPrefs, so this doubles
-        // it: a saved 40 becomes 80.
-        highScore = highScore + (PlayerPrefs.GetInt("High Score", highScore));
+        // highScore already equals the saved value after GetCurrentLevelFromPrefs, so this adds the
+        // level's score to it: a saved 40 and a score of 5 become 45.
+        highScore = highScore + currentScore;
         PlayerPrefs.SetInt("High Score", highScore);
 
         Application.LoadLevel(winlevel);

@@ -282,7 +282,7 @@ public class GameManager4 : MonoBehaviour
 		int currentLevel4 = GetCurrentLevelFromPrefs();
 		currentLevel4++;
 		PlayerPrefs.SetInt("rbtlvlcomplate", currentLevel4);
-		highScore = highScore + PlayerPrefs.GetInt ("High Score", highScore); // Get the old high score, and set the new high score with it.
+		highScore = highScore + currentScore; // highScore holds the old high score: add the level's score to it.
 		PlayerPrefs.SetInt ("High Score", highScore);
 		Application.LoadLevel(winlevel4);
 	}

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Game-over screen for the first level set. It shows GameManager's static counts, which persist
+/// Game-over screen for the first level set. It shows GameManager4's static counts, which persist
 /// across the scene load.
 /// </summary>
 public class GameOverManager : MonoBehaviour 
@@ -13,7 +13,7 @@ public class GameOverManager : MonoBehaviour
 	{
 		Heyzap.HeyzapAds.Start ("YOUR_HEYZAP_PUBLISHER_ID", Heyzap.HeyzapAds.FLAG_NO_OPTIONS);
 		Heyzap.HZVideoAd.Fetch ();
-		ScoreText.text = string.Format (" Hunted Count : {0}/{1}", GameManager.HuntedCount, GameManager.TargetHuntingCount);
+		ScoreText.text = string.Format (" Hunted Count : {0}/{1}", GameManager4.HuntedCount4, GameManager4.TargetHuntingCount4);
 	}
 	
 	/// <summary>
