@@ -179,12 +179,7 @@ public class Host
 
 	static void Menu()
 	{
-		NewCamera();
-		GameObject menu = new GameObject("MainMenu");
-		menu.AddComponent<Mybutton>();
-		MainMenu script = menu.AddComponent<MainMenu>();
-		script.sound_touch = Clip("sound_touch");
-		script.Menubackground = Clip("Menubackground");
+		MainMenu script = Clickable<MainMenu>("MainMenu");
 		script.Buttons = new GameObject("Buttons");
 		script.PlayButton = Button("PlayButton", 0, 200, script.Buttons);
 		script.Playme = Button("Playme", -300, 100, script.Buttons);
@@ -203,12 +198,7 @@ public class Host
 
 	static void Regions()
 	{
-		NewCamera();
-		GameObject picker = new GameObject("Regions");
-		picker.AddComponent<Mybutton>();
-		Regions script = picker.AddComponent<Regions>();
-		script.sound_touch = Clip("sound_touch");
-		script.Menubackground = Clip("Menubackground");
+		Regions script = Clickable<Regions>("Regions");
 		script.Main = Button("Main", -300, 100, null);
 		script.Main2 = Button("Main2", -100, 100, null);
 		script.Main3 = Button("Main3", 100, 100, null);
@@ -254,9 +244,19 @@ public class Host
 		script.GetType().GetField(field).SetValue(script, value);
 	}
 
-	static void NewCamera()
+	/// <summary>
+	/// A scene whose objects are clicked: a camera, and the script with Mybutton beside it and blank
+	/// placeholder clips for its music and click sound.
+	/// </summary>
+	static T Clickable<T>(string name) where T : MonoBehaviour, new()
 	{
 		new GameObject("Main Camera").AddComponent<Camera>().transform.position = new Vector3(0, 0, -10);
+		GameObject obj = new GameObject(name);
+		obj.AddComponent<Mybutton>();
+		T script = obj.AddComponent<T>();
+		Wire(script, "sound_touch", new AudioClip { name = "sound_touch" });
+		Wire(script, "Menubackground", new AudioClip { name = "Menubackground" });
+		return script;
 	}
 
 	/// <summary>
@@ -272,13 +272,5 @@ public class Host
 			button.transform.parent = parent.transform;
 		}
 		return button;
-	}
-
-	/// <summary>
-	/// A blank placeholder sound.
-	/// </summary>
-	static AudioClip Clip(string name)
-	{
-		return new AudioClip { name = name };
 	}
 }
