@@ -16,6 +16,7 @@ public class GameTests
 
 	public GameTests()
 	{
+		// Uses up an interstitial that an earlier test preloaded and its ad chain left.
 		AppLovin.ShowInterstitial();
 		Console.SetOut(output);
 		host = new Host(false);
