@@ -79,6 +79,7 @@ public class Host
 		{
 			Input.Press(key);
 			SceneManager.Frame();
+			SceneManager.Frame();
 		}
 		else if (command == "call" && words.Length == 2 && member.Length == 2)
 		{

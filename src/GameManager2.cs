@@ -187,12 +187,14 @@ public class GameManager2 : MonoBehaviour
             waitTime -= Time.deltaTime;
             if (isStarFailLevel && waitTime <= 0)
             {
+                isStarFailLevel = false;
                 ReklamScript.InsterstitialGoster();
                 FailedLevel();
             }
                 
             if (isStartWinLevel && waitTime <= 0)
             {
+                isStartWinLevel = false;
                 ReklamScript.InsterstitialGoster();
                 CompleteLevel();
             }

@@ -341,12 +341,13 @@ public class GameManager4 : MonoBehaviour
 
 		if (levelComplate)
 		{
-			// After the one-second delay, the matching branch runs on every step until the scene
-			// changes.
+			// After the one-second delay, the matching branch runs once and clears its flag, as
+			// more steps may run before the scene changes.
 			waitTime -= Time.deltaTime;
 
 			if (isStarFailLevel && waitTime<=0)
 			{
+				isStarFailLevel = false;
 				ReklamScript.InsterstitialGoster();
 				FailedLevel();
 				
@@ -354,6 +355,7 @@ public class GameManager4 : MonoBehaviour
 			}
 			if (isStartWinLevel && waitTime<=0)
 			{
+				isStartWinLevel = false;
 				ReklamScript.InsterstitialGoster();
 				CompleteLevel();
 				

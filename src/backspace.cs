@@ -14,8 +14,8 @@ public class backspace : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// GetKey is true every frame Escape is held, not once.
-		if (Input.GetKey (KeyCode.Escape)) {
+		// GetKeyUp is true once, on release, so Regions doesn't see the same release and go on to Menu.
+		if (Input.GetKeyUp (KeyCode.Escape)) {
 						Application.LoadLevel ("Regions");
 				} 
 	}

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using Heyzap;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
@@ -80,9 +81,11 @@ public class GameTests
 	public void WonLevelSavesTheNextLevelAndAddsItsScoreToTheHighScore(string scene, string manager, string hunted, string key)
 	{
 		PlayerPrefs.SetInt("High Score", 50);
-		string[] lines = Play("load " + scene, "set " + manager + ".currentScore 7", "set " + manager + "." + hunted + " 1", "wait 1.5", "look");
-		Assert.Equal(new[] { "AdMob interstitial shown", "Loaded scene " + scene }, lines.Skip(1).Take(2));
-		Assert.Contains("Label LEVEL 2", lines);
+		Play("load " + scene, "set " + manager + ".currentScore 7", "set " + manager + "." + hunted + " 1", "wait 0.9");
+		// A slow frame whose fixed steps run past the win's one-second delay.
+		SceneManager.Frame(10);
+		Assert.Equal(new[] { "AdMob interstitial shown", "Loaded scene " + scene }, output.ToString().Split(Environment.NewLine).Skip(1).Take(2));
+		Assert.Contains("Label LEVEL 2", Play("wait 0.1", "look"));
 		Assert.Equal(2, PlayerPrefs.GetInt(key));
 		Assert.Equal(57, PlayerPrefs.GetInt("High Score"));
 	}
@@ -97,8 +100,10 @@ public class GameTests
 		PlayerPrefs.SetInt(key, 5);
 		string[] lines = Play("load " + scene, "set " + hunted, "wait 59.9");
 		Assert.DoesNotContain("Loaded scene " + gameOver, lines);
-		lines = Play("wait 1.2", "look");
-		Assert.Equal(new[] { "AdMob interstitial shown", "Loaded scene " + gameOver }, lines.Take(2));
+		Play("wait 1");
+		SceneManager.Frame(10);
+		Assert.Equal(new[] { "AdMob interstitial shown", "Loaded scene " + gameOver }, output.ToString().Split(Environment.NewLine).Take(2));
+		lines = Play("look");
 		Assert.Contains("ScoreText (0, 0, 0) \" Hunted Count : " + hunted[^1] + "/5\"", lines);
 	}
 
@@ -137,7 +142,7 @@ public class GameTests
 	[Fact]
 	public void EscapeInALevelReturnsToTheRegions()
 	{
-		Assert.Contains("Loaded scene Regions", Play("load Main4", "press Escape"));
+		Assert.Contains("Scene Regions", Play("load Main4", "press Escape", "look"));
 	}
 
 	[Theory]

@@ -61,6 +61,7 @@ namespace UnityEngine
 	{
 		static bool clicked;
 		static KeyCode pressed;
+		static KeyCode released;
 
 		public static Vector3 mousePosition { get; private set; }
 
@@ -74,7 +75,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// For the host: the key is down, and comes up, in the next frame.
+		/// For the host: the key is down in the next frame, and comes up in the frame after it.
 		/// </summary>
 		public static void Press(KeyCode key)
 		{
@@ -84,6 +85,7 @@ namespace UnityEngine
 		internal static void Release()
 		{
 			clicked = false;
+			released = pressed;
 			pressed = KeyCode.None;
 		}
 
@@ -99,7 +101,7 @@ namespace UnityEngine
 
 		public static bool GetKeyUp(KeyCode key)
 		{
-			return key == pressed;
+			return key == released;
 		}
 	}
 

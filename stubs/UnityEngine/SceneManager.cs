@@ -66,11 +66,12 @@ namespace UnityEngine.SceneManagement
 		}
 
 		/// <summary>
-		/// One frame: Start for each running script that has not had it, then FixedUpdate, Update and
-		/// OnGUI, each only while the script is enabled and its object active; then the input is
-		/// released and a scene that was asked for is loaded.
+		/// One frame: Start for each running script that has not had it, then FixedUpdate once for each
+		/// fixed step that the frame's time holds (one, unless the frame was slow), Update and OnGUI,
+		/// each only while the script is enabled and its object active; then the input is released and
+		/// a scene that was asked for is loaded.
 		/// </summary>
-		public static void Frame()
+		public static void Frame(int fixedSteps = 1)
 		{
 			List<MonoBehaviour> scripts = Scripts();
 			Start(scripts);
@@ -80,9 +81,12 @@ namespace UnityEngine.SceneManagement
 				{
 					GUI.labels.Clear();
 				}
-				foreach (MonoBehaviour script in scripts.Where(s => s.started && Runs(s)))
+				for (int step = 0; step < (message == "FixedUpdate" ? fixedSteps : 1); step++)
 				{
-					Send(script, message);
+					foreach (MonoBehaviour script in scripts.Where(s => s.started && Runs(s)))
+					{
+						Send(script, message);
+					}
 				}
 			}
 			Input.Release();
