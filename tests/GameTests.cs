@@ -33,6 +33,14 @@ public class GameTests
 		{
 			host.Run(command);
 		}
+		return Printed();
+	}
+
+	/// <summary>
+	/// The lines printed since the test began or the last Play cleared them.
+	/// </summary>
+	string[] Printed()
+	{
 		return output.ToString().Split(Environment.NewLine);
 	}
 
@@ -61,7 +69,7 @@ public class GameTests
 	public void OnAndroidTheMenuCreatesTheExitDialog()
 	{
 		new Host(true);
-		Assert.Contains("Android: com.unity.exitdialog.MainActivity.instance().CreateExitDialog()", output.ToString().Split(Environment.NewLine));
+		Assert.Contains("Android: com.unity.exitdialog.MainActivity.instance().CreateExitDialog()", Printed());
 	}
 
 	[Fact]
@@ -84,7 +92,7 @@ public class GameTests
 		Play("load " + scene, "set " + manager + ".currentScore 7", "set " + manager + "." + hunted + " 1", "wait 0.9");
 		// A slow frame whose fixed steps run past the win's one-second delay.
 		SceneManager.Frame(10);
-		Assert.Equal(new[] { "AdMob interstitial shown", "Loaded scene " + scene }, output.ToString().Split(Environment.NewLine).Skip(1).Take(2));
+		Assert.Equal(new[] { "AdMob interstitial shown", "Loaded scene " + scene }, Printed().Skip(1).Take(2));
 		Assert.Contains("Label LEVEL 2", Play("wait 0.1", "look"));
 		Assert.Equal(2, PlayerPrefs.GetInt(key));
 		Assert.Equal(57, PlayerPrefs.GetInt("High Score"));
@@ -102,7 +110,7 @@ public class GameTests
 		Assert.DoesNotContain("Loaded scene " + gameOver, lines);
 		Play("wait 1");
 		SceneManager.Frame(10);
-		Assert.Equal(new[] { "AdMob interstitial shown", "Loaded scene " + gameOver }, output.ToString().Split(Environment.NewLine).Take(2));
+		Assert.Equal(new[] { "AdMob interstitial shown", "Loaded scene " + gameOver }, Printed().Take(2));
 		lines = Play("look");
 		Assert.Contains("ScoreText (0, 0, 0) \" Hunted Count : " + hunted[^1] + "/5\"", lines);
 	}

@@ -55,7 +55,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// The host's click or key press, true for one frame.
+	/// The host's click, true for one frame, or key press, down for one frame and up in the next.
 	/// </summary>
 	public static class Input
 	{
