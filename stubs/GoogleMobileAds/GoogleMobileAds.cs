@@ -1,5 +1,6 @@
-// Stand-in for the Google Mobile Ads SDK: the ad types that src/GoogleMobileAds/Common/Cv.cs and
-// ReklamScript name. No ad network is reached: a load completes at once, and a shown ad is one line.
+// Stand-in for the Google Mobile Ads SDK: the ad types that
+// src/GoogleMobileAds/Common/ClientInterfaces.cs and ReklamScript name. No ad network is reached: a
+// load completes at once, and a shown ad is one line.
 using UnityEngine;
 
 namespace GoogleMobileAds.Api
