@@ -83,7 +83,7 @@ public class GameManager2 : MonoBehaviour
     public static int currentLevel2;
     private void Start()
     {
-        Heyzap.HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", 0);
+        Heyzap.HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", Heyzap.HeyzapAds.FLAG_NO_OPTIONS);
         Heyzap.HZVideoAd.Fetch();
 
         currentLevel2 = GetCurrentLevelFromPrefs();

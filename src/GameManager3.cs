@@ -79,7 +79,7 @@ public class GameManager3 : MonoBehaviour
     public static int currentLevel3;
     private void Start()
     {
-        Heyzap.HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", 0);
+        Heyzap.HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", Heyzap.HeyzapAds.FLAG_NO_OPTIONS);
         Heyzap.HZVideoAd.Fetch();
 
         currentLevel3 = GetCurrentLevelFromPrefs();
