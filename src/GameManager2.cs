@@ -120,10 +120,10 @@ public class GameManager2 : MonoBehaviour
 
     public void CompleteLevel()
     {
-        int CurrentLevelfrompervl = GetCurrentLevelFromPrefs();
-        CurrentLevelfrompervl++;
+        int currentLevel = GetCurrentLevelFromPrefs();
+        currentLevel++;
         // Stores the next level to play, not the one just finished: finishing level 3 saves 4.
-        PlayerPrefs.SetInt("rbtlvlcomplate2", CurrentLevelfrompervl);
+        PlayerPrefs.SetInt("rbtlvlcomplate2", currentLevel);
 
         // Adds the level's score onto highScore, which GetCurrentLevelFromPrefs just set to the
         // saved total, so with a saved 50 and a score of 7 the stored value becomes 57.
@@ -150,12 +150,12 @@ public class GameManager2 : MonoBehaviour
     /// </summary>
     public int GetCurrentLevelFromPrefs()
 	{
-		int Currentlevel = PlayerPrefs.GetInt("rbtlvlcomplate2", 1);
+		int currentLevel = PlayerPrefs.GetInt("rbtlvlcomplate2", 1);
 		highScore = PlayerPrefs.GetInt("High Score", highScore);
-		if (Currentlevel == 0)
-			Currentlevel++;
+		if (currentLevel == 0)
+			currentLevel++;
 		
-		return Currentlevel;
+		return currentLevel;
 	}
 
     private void FixedUpdate()

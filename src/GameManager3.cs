@@ -115,11 +115,11 @@ public class GameManager3 : MonoBehaviour
 
     public void CompleteLevel()
     {
-        int CurrentLevelfrompervl = GetCurrentLevelFromPrefs();
-        CurrentLevelfrompervl++;
+        int currentLevel = GetCurrentLevelFromPrefs();
+        currentLevel++;
         // Saves the next level to play: finishing level 5 stores 6. Uses its own key, separate
         // from the other manager's.
-        PlayerPrefs.SetInt("rbtlvlcomplate3", CurrentLevelfrompervl);
+        PlayerPrefs.SetInt("rbtlvlcomplate3", currentLevel);
 
         // highScore already equals the saved value after GetCurrentLevelFromPrefs, so this adds the
         // level's score to it: a saved 40 and a score of 5 become 45.
@@ -145,12 +145,12 @@ public class GameManager3 : MonoBehaviour
     /// </summary>
     public int GetCurrentLevelFromPrefs()
 	{
-		int Currentlevel = PlayerPrefs.GetInt("rbtlvlcomplate3", 1);
+		int currentLevel = PlayerPrefs.GetInt("rbtlvlcomplate3", 1);
 		highScore = PlayerPrefs.GetInt("High Score", highScore);
-		if (Currentlevel == 0)
-			Currentlevel++;
+		if (currentLevel == 0)
+			currentLevel++;
 		
-		return Currentlevel;
+		return currentLevel;
 	}
 
     private void FixedUpdate()

@@ -277,11 +277,11 @@ public class GameManager4 : MonoBehaviour
 
 	public void CompleteLevel()
 	{
-		// This local shadows the static field and reads the stored level again, so the save is
-		// always the stored value plus one. For example, stored 3 saves 4.
-		int currentLevel4 = GetCurrentLevelFromPrefs();
-		currentLevel4++;
-		PlayerPrefs.SetInt("rbtlvlcomplate", currentLevel4);
+		// This reads the stored level again rather than the static field, so the save is always
+		// the stored value plus one. For example, stored 3 saves 4.
+		int currentLevel = GetCurrentLevelFromPrefs();
+		currentLevel++;
+		PlayerPrefs.SetInt("rbtlvlcomplate", currentLevel);
 		highScore = highScore + currentScore; // highScore holds the old high score: add the level's score to it.
 		PlayerPrefs.SetInt ("High Score", highScore);
 		Application.LoadLevel(winlevel4);
@@ -305,17 +305,17 @@ public class GameManager4 : MonoBehaviour
 	/// </summary>
 	public int GetCurrentLevelFromPrefs()
 	{
-		int currentLevel4 = PlayerPrefs.GetInt("rbtlvlcomplate", 1);
+		int currentLevel = PlayerPrefs.GetInt("rbtlvlcomplate", 1);
 		highScore = PlayerPrefs.GetInt ("High Score", highScore);
 		// A stored 0 would give index -1 in Start, so it is treated as level 1.
-		if (currentLevel4 == 0)
+		if (currentLevel == 0)
 		{
-			currentLevel4++;
+			currentLevel++;
 
 
 		}
 		
-		return currentLevel4;
+		return currentLevel;
 	}
 
 	/// <summary>
