@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class backspace : MonoBehaviour {
 
-   public backspace()
-	{
-
-	}
-
 	// Use this for initialization
 	void Start () {
 		
