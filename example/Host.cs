@@ -7,10 +7,10 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
-/// The start: it does Unity's part for the game's scripts, and no more. It adds the scenes in build
-/// order with the objects and inspector values that their scripts read, loads "Menu", then runs a
-/// player's typed commands (load, click, press, call, wait, set, look) until input ends or the game
-/// quits.
+/// The console host: it does Unity's part for the game's scripts, and no more. It adds the scenes in
+/// build order with the objects and inspector values that their scripts read, loads "Menu", then
+/// runs a player's typed commands (load, click, press, call, wait, set, look) until input ends or
+/// the game quits.
 /// </summary>
 public class Host
 {

@@ -7,8 +7,9 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
-/// Plays the game through the example's host with a player's commands, one short test a job, then
-/// the ad chains' order. The stand-ins keep static state, so the tests share one class and run in turn.
+/// Plays the game through the example's host with a player's commands, one short test for each part
+/// of the game, then the ad chains' order. The stand-ins keep static state, so the tests share one
+/// class and run in turn.
 /// </summary>
 public class GameTests
 {
