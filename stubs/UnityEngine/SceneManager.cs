@@ -75,20 +75,13 @@ namespace UnityEngine.SceneManagement
 		{
 			List<MonoBehaviour> scripts = Scripts();
 			Start(scripts);
-			foreach (string message in new[] { "FixedUpdate", "Update", "OnGUI" })
+			for (int step = 0; step < fixedSteps; step++)
 			{
-				if (message == "OnGUI")
-				{
-					GUI.labels.Clear();
-				}
-				for (int step = 0; step < (message == "FixedUpdate" ? fixedSteps : 1); step++)
-				{
-					foreach (MonoBehaviour script in scripts.Where(s => s.started && Runs(s)))
-					{
-						Send(script, message);
-					}
-				}
+				Send(scripts, "FixedUpdate");
 			}
+			Send(scripts, "Update");
+			GUI.labels.Clear();
+			Send(scripts, "OnGUI");
 			Input.Release();
 			if (pending >= 0)
 			{
@@ -107,6 +100,17 @@ namespace UnityEngine.SceneManagement
 			{
 				script.started = true;
 				Send(script, "Start");
+			}
+		}
+
+		/// <summary>
+		/// Sends the message to each started script that is enabled and whose object is active now.
+		/// </summary>
+		static void Send(List<MonoBehaviour> scripts, string message)
+		{
+			foreach (MonoBehaviour script in scripts.Where(s => s.started && Runs(s)))
+			{
+				Send(script, message);
 			}
 		}
 
